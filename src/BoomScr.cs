@@ -1,0 +1,48 @@
+using UnityEngine;
+
+public class BoomScr : MonoBehaviour {
+	private int state = 0;
+	private Vector3 vec;
+	
+	private Transform[] trs = new Transform[8];
+	private float spd = 0.025f;
+	private float tim = 1f;
+
+	/// <summary>
+	/// Expects at least eight children; each one flies outward along its own z rotation.
+	/// </summary>
+	void Awake () {
+		for (int i=0; i<8; i++) {
+			trs[i] = transform.GetChild(i);
+		}
+	}
+	// Use this for initialization
+	void Start () {
+		if (MyConst.sound) {
+			GetComponent<AudioSource> ().Play ();
+		}
+	}
+
+	void OnEnable () {
+		state = 1;
+		// Each enabling restarts the burst and hides the object again after tim seconds.
+		Invoke ("disabl", tim);
+	}
+
+	void FixedUpdate () {
+		if (state == 1) {
+			for (int i=0; i<8; i++) {
+				vec = trs[i].localPosition;
+				// 0.017453292 converts degrees to radians, so each child moves 0.025 units per
+				// physics step along its angle.
+				vec.x += spd * Mathf.Cos(trs[i].localEulerAngles.z * 0.017453292f);
+				vec.y += spd * Mathf.Sin(trs[i].localEulerAngles.z * 0.017453292f);
+				trs[i].localPosition = vec;
+			}
+		}
+	}
+
+	void disabl () {
+		gameObject.SetActive (false);
+	}
+}

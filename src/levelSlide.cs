@@ -1,0 +1,204 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+/// <summary>
+/// Pages are 1920 wide. st runs from 0 to -4 (five pages), and the page strip rests at x = st *
+/// 1920.
+/// </summary>
+public class levelSlide : MonoBehaviour {
+
+	float w2 = 1920/ 2;
+	float w4 = 1920;
+
+	float xx;
+	Vector3 mv;
+
+
+	Vector3 vec,vec2,ivec;
+
+	Transform rt,rt2;
+
+	bool block;
+
+	bool flag;
+
+	public GameObject bleft,bright;
+
+	float st;
+	int got;
+	float speed=600*5;
+	float dx=100;
+
+
+
+	public GameObject image;
+	// Use this for initialization
+	void Start () {
+		rt = GetComponent<RectTransform> ();
+		rt2 = image.GetComponent<RectTransform> ();
+		vec = rt.localPosition;
+		vec2 = rt.localPosition;
+		rt.localPosition = vec;
+
+		vec = transform.localPosition;
+		vec.x = 0;
+
+		ivec = rt2.localPosition;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// At the first page the left arrow is hidden, and at the last page the right arrow is
+		// hidden.
+		if (st == 0) {
+			if (bleft.activeSelf) {
+				bleft.SetActive (false);
+			}
+		} else if (st == -4) {
+			if (bright.activeSelf) {
+				bright.SetActive (false);
+			}
+		} else {
+			if (!bright.activeSelf) {
+				bright.SetActive (true);
+			}
+			if (!bleft.activeSelf) {
+				bleft.SetActive (true);
+			}
+		}
+
+
+		// While block is set, a slide is running and input is ignored. got 0 snaps back to the
+		// current page, 1 moves to the next page, and 2 moves to the previous one.
+		if (block) {
+
+			if (got == 0) {
+				if (vec.x < st * w4) {
+					flag = true;
+					vec.x += speed * Time.deltaTime;
+				} else {
+					flag = false;
+					vec.x -= speed * Time.deltaTime;
+				}
+				if (flag) {
+					if (vec.x < st * w4) {
+						vec.x = st * w4;
+						block = false;
+					} else if (vec.x > st * w4) {
+						vec.x = st * w4;
+						block = false;
+					}
+				}
+				rt.localPosition = vec;
+
+				ivec = vec;
+				// The background follows at a third of the strip's offset, shifted by -960. A
+				// strip at -3840 puts the image at -2240.
+				ivec.x = ivec.x / 3 - 960;
+				rt2.localPosition = ivec;
+			}
+			//центр -> лево
+			if (got == 1) {
+				vec.x -= speed * Time.deltaTime;
+				ivec.x -=  (speed / 2f) * Time.deltaTime;
+				if (vec.x < st * w4) {
+					vec.x = st * w4;
+					block = false;
+				}
+				rt.localPosition = vec;
+
+				ivec = vec;
+				ivec.x = ivec.x / 3 - 960;
+				rt2.localPosition = ivec;
+			}
+			//центр -> право
+			if (got == 2) {
+				vec.x += speed * Time.deltaTime;
+				ivec.x += (speed/2f) * Time.deltaTime;
+				if (vec.x > st * w4) {
+					vec.x = st * w4;
+					block = false;
+				}
+				rt.localPosition = vec;
+
+				ivec = vec;
+				ivec.x = ivec.x / 3 - 960;
+				rt2.localPosition = ivec;
+			}
+
+		}
+
+		if (block) {
+			return;
+		}
+
+
+		mv = Input.mousePosition;
+
+		if (Input.GetMouseButtonDown (0)) {
+			xx = mv.x;
+		}
+
+		if (Input.GetMouseButton (0)) {
+			// Moves under 40 px from the press point leave the pages still.
+			if(Mathf.Abs(xx-mv.x)<40)
+				return;
+			vec.x = st*w2*2 - (xx - mv.x);
+			// A drag cannot go past the first or the last page.
+			if (st == 0 && vec.x > 0)
+				return;
+			if (st == -4 && xx>mv.x )
+				return;
+			rt.localPosition = vec;
+
+			ivec = vec;
+			ivec.x = ivec.x / 3 - 960;
+			rt2.localPosition = ivec;
+		}
+		if (Input.GetMouseButtonUp (0)) {
+
+			// Releasing after more than 300 px changes page. A shorter drag snaps back.
+			if (xx - mv.x > dx*3) {
+				if (st ==-4)
+					return;
+				got = 1;
+				st--;
+			} else if (xx - mv.x < -dx*3) {
+				if (st == 0)
+					return;
+				got = 2;
+				st++;
+			} else {
+				if (st == 0 && xx<mv.x )
+					return;
+				if (st == -4 && xx>mv.x )
+					return;
+				if(Mathf.Abs(xx-mv.x)<40)
+					return;
+				got = 0;
+				vec = rt.localPosition;
+
+				ivec = vec;
+				ivec.x = ivec.x / 3 - 960;
+				rt2.localPosition = ivec;
+			}
+			block = true;
+		}
+
+	}
+
+	/// <summary>
+	/// There is no bounds check here. This relies on Update hiding the arrow at the end pages.
+	/// </summary>
+	public void clkLeft(){
+		block = true;
+		got = 2;
+		st++;
+	}
+
+	public void clkRight(){
+		block = true;
+		got = 1;
+		st--;
+	}
+}

@@ -1,0 +1,38 @@
+using UnityEngine;
+
+/// <summary>
+/// Shakes the camera and vibrates the device every 0.05 seconds, starting one second after start.
+/// </summary>
+public class w63scr : MonoBehaviour
+{
+    Transform tr;
+    Vector3 vec;
+    public float dx = 1f;
+    float timer;
+    bool b = true;
+
+    void Start()
+    {
+        tr = transform;
+        Invoke("bb", 1f);
+    }
+
+    void bb()
+    {
+        b = false;
+    }
+
+    void Update()
+    {
+        if (b) return;
+        timer += Time.deltaTime;
+        if (timer > 0.05f)
+        {
+            timer = 0;
+            Handheld.Vibrate();
+            // Offsets by up to dx around (0, 0, -10), a fixed base position, not this object's
+            // starting position.
+            tr.position = new Vector3(0, 0, -10) + new Vector3(Random.Range(-dx, dx), Random.Range(-dx, dx), 0);
+        }
+    }
+}
