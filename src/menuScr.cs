@@ -148,6 +148,7 @@ public class menuScr : MonoBehaviour {
 			LanguageManager.Instance.ChangeLanguage ("en");
 		}
 		MyConst.lang = LanguageManager.Instance.CurrentlyLoadedCulture.languageCode;
+		PlayerPrefs.SetString ("lang", MyConst.lang);
 
 		// After the switch, localized texts and the four menu buttons are refreshed here.
 		LocUITextScr[] ss = FindObjectsOfType<LocUITextScr> ();

@@ -22,7 +22,10 @@ public class starterScr : MonoBehaviour {
 			MyConst.lang = LanguageManager.Instance.CurrentlyLoadedCulture.languageCode;
 		} else {
 			LanguageManager.Instance.ChangeLanguage (PlayerPrefs.GetString ("lang", "en"));
+			MyConst.lang = LanguageManager.Instance.CurrentlyLoadedCulture.languageCode;
 		}
+		MyConst.sound = PlayerPrefs.GetInt ("sound", 1) == 1;
+		MyConst.music = PlayerPrefs.GetInt ("music", 1) == 1;
 
 		// The localization manager is kept across scene loads.
 		SmartLocalization.LanguageManager.SetDontDestroyOnLoad ();

@@ -213,7 +213,7 @@ public class worldScr : MonoBehaviour {
 		dieFlag = false;
 	}
 
-	public void playSound(int sid)
+	public void playSound(int sid=0)
 	{
 		if (!MyConst.sound)
 			return;
