@@ -28,7 +28,7 @@ public class w52scr : MonoBehaviour
             np = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             // Ignores the pointer while it is left of x = 6 in world units.
             if (np.x < 6) return;
-            float ff = sp.y - np.y;
+            float ff = np.y - sp.y;
             // Each 2.5 units dragged downward removes the full height; for example a 1.25 unit
             // drag gives 0.5.
             ff /= 2.5f;

@@ -158,8 +158,15 @@ namespace UnityEngine
 		public float time;
 		public bool isPlaying { get; private set; }
 
-		public void Play() => isPlaying = true;
 		public void Pause() => isPlaying = false;
+
+		/// <summary>Restarts a playing clip from the start; after Pause it resumes.</summary>
+		public void Play()
+		{
+			if (isPlaying)
+				time = 0;
+			isPlaying = true;
+		}
 
 		public void Stop()
 		{
