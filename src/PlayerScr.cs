@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 /// <summary>
 /// The hero: walks and faces left or right, jumps when grounded, turns upside down in state 1.
@@ -14,6 +15,7 @@ public class PlayerScr : MonoBehaviour {
 	int state = 0; //0 normal, 1 upside down
 	bool mega;
 	Vector3 vec;
+	HashSet<GameObject> ground = new HashSet<GameObject> (); //contacts that let the hero jump
 
 	void Awake () {
 		rb = GetComponent<Rigidbody2D> ();
@@ -98,12 +100,16 @@ public class PlayerScr : MonoBehaviour {
 	}
 
 	void OnCollisionEnter2D (Collision2D collision) {
-		if (collision.gameObject.tag != "noJump")
+		if (collision.gameObject.tag != "noJump") {
+			ground.Add (collision.gameObject);
 			isGrounded = true;
+		}
 	}
 
 	void OnCollisionExit2D (Collision2D collision) {
-		if (collision.gameObject.tag != "noJump")
-			isGrounded = false;
+		if (collision.gameObject.tag != "noJump") {
+			ground.Remove (collision.gameObject);
+			isGrounded = ground.Count > 0;
+		}
 	}
 }

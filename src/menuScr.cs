@@ -123,11 +123,9 @@ public class menuScr : MonoBehaviour {
 		isMenu = true;
 	}
 	public void clkLvl48(){
+		w48scr.state = 1;
 		if (MyConst.sound) {
-			w48scr.state = 1;
-			if (MyConst.sound) {
-				openDoorSound.Play ();
-			}
+			openDoorSound.Play ();
 		}
 	}
 	public void openDoor(){

@@ -46,9 +46,15 @@ public class LevelTests
 		Assert.Equal(-p.jumpSpeed, rb.velocity.y);
 		Assert.Equal(0, p.switchState());
 		H.Touch(p, g);
-		H.Touch(p, g, "OnCollisionExit2D");
+		var w = H.Go("w");
+		H.Touch(p, w);
+		H.Touch(p, w, "OnCollisionExit2D");
 		p.jump();
-		Assert.Equal(-p.jumpSpeed, rb.velocity.y);
+		Assert.Equal(p.jumpSpeed, rb.velocity.y);
+		H.Touch(p, g, "OnCollisionExit2D");
+		rb.velocity = Vector2.zero;
+		p.jump();
+		Assert.Equal(0f, rb.velocity.y);
 		p.restart(new Vector3(2, 3));
 		Assert.Equal(new Vector3(2, 3), p.transform.position);
 		Assert.Equal(Vector2.zero, rb.velocity);

@@ -216,6 +216,12 @@ public class MenuTests
 		m.openDoorSound.Stop();
 		m.openDoor();
 		Assert.True(m.openDoorSound.isPlaying);
+		m.openDoorSound.Stop();
+		MyConst.sound = false;
+		w48scr.state = 0;
+		m.clkLvl48();
+		Assert.Equal(1, w48scr.state);
+		Assert.False(m.openDoorSound.isPlaying);
 	}
 
 	[Fact]

@@ -424,6 +424,7 @@ public class TrickTests2
 		var lr = b.transform.GetChild(1).GetComponent<LineRenderer>();
 		Assert.Equal(V(2, 0), lr.positions[2]);
 		Assert.Equal(3, b.GetComponents<CircleCollider2D>().Length);
+		Input.touches = new Touch[0];
 		Engine.Run(9.5f);
 		Assert.Equal(0.5f, lr.endColor.a, 1);
 		Engine.Run(1);

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 
 namespace UnityEngine
 {
@@ -180,7 +179,8 @@ namespace UnityEngine
 			try {
 				found.Invoke(target, found.GetParameters().Length == 1 ? new[] { arg } : null);
 			} catch (TargetInvocationException e) {
-				ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+				// The engine logs a script's exception and goes on with the frame.
+				Debug.LogError(e.InnerException);
 			}
 			return true;
 		}
