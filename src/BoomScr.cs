@@ -5,6 +5,7 @@ public class BoomScr : MonoBehaviour {
 	private Vector3 vec;
 	
 	private Transform[] trs = new Transform[8];
+	private Vector3[] starts = new Vector3[8];
 	private float spd = 0.025f;
 	private float tim = 1f;
 
@@ -14,18 +15,20 @@ public class BoomScr : MonoBehaviour {
 	void Awake () {
 		for (int i=0; i<8; i++) {
 			trs[i] = transform.GetChild(i);
-		}
-	}
-	// Use this for initialization
-	void Start () {
-		if (MyConst.sound) {
-			GetComponent<AudioSource> ().Play ();
+			starts[i] = trs[i].localPosition;
 		}
 	}
 
 	void OnEnable () {
 		state = 1;
-		// Each enabling restarts the burst and hides the object again after tim seconds.
+		// Each enabling restarts the burst from the start positions, with its sound, and hides the
+		// object again after tim seconds.
+		for (int i=0; i<8; i++) {
+			trs[i].localPosition = starts[i];
+		}
+		if (MyConst.sound) {
+			GetComponent<AudioSource> ().Play ();
+		}
 		Invoke ("disabl", tim);
 	}
 

@@ -75,10 +75,10 @@ public class DoorScr : DoSmthOnScr
 
 	public override void undoThis (int id)
 	{
-		// undoThis always scales toward y 1, whatever revert is.
+		// undoThis scales back the other way from doThis: toward y 1, or toward y 0 for revert.
 		if (canUndo) {
 			isOpen = false;
-			state = 2;
+			state = revert ? 1 : 2;
 		}
 
 	}

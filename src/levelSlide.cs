@@ -81,13 +81,13 @@ public class levelSlide : MonoBehaviour {
 					vec.x -= speed * Time.deltaTime;
 				}
 				if (flag) {
-					if (vec.x < st * w4) {
-						vec.x = st * w4;
-						block = false;
-					} else if (vec.x > st * w4) {
+					if (vec.x > st * w4) {
 						vec.x = st * w4;
 						block = false;
 					}
+				} else if (vec.x < st * w4) {
+					vec.x = st * w4;
+					block = false;
 				}
 				rt.localPosition = vec;
 

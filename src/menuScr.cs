@@ -135,7 +135,9 @@ public class menuScr : MonoBehaviour {
 	}
 
 	public void clkLang(){
-		playSound (0);
+		if (MyConst.sound) {
+			playSound (0);
+		}
 		// Languages cycle en, ru, es. Any other code falls back to en.
 		if (LanguageManager.Instance.CurrentlyLoadedCulture.languageCode == "en") {
 			LanguageManager.Instance.ChangeLanguage ("ru");

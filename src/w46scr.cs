@@ -42,9 +42,9 @@ public class w46scr : MonoBehaviour
         if (state == 2)
         {
             tr.position = Vector3.MoveTowards(tr.position, new Vector3(0, 3.73f, 0), speed2);
-            // When it reaches 3.73 the state goes back to 0 and the lift stays there; it never
+            // When it reaches 3.73 the state goes on to 3 and the lift stays there; it never
             // moves down.
-            if (tr.position.y == 3.73f) state = 0;
+            if (tr.position.y == 3.73f) state = 3;
         }
     }
 }

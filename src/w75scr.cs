@@ -38,7 +38,9 @@ public class w75scr : MonoBehaviour {
 	
 	void Update () 
 	{
-		// Assumes at least one touch is present every frame.
+		// Frames with no finger on the screen are skipped.
+		if (Input.touchCount == 0)
+			return;
 		Touch touch=Input.GetTouch (0);
 
 		mPos = Camera.main.ScreenToWorldPoint (touch.position);
@@ -58,6 +60,7 @@ public class w75scr : MonoBehaviour {
 			if (count > 2) {
 				Instantiate (boll, dotPos, Quaternion.identity).transform.parent = newLineBody.transform;
 			}
+			newLineBody.AddComponent<w75ascr> ();
 			gos.Add (newLineBody);
 			startTouch = false;
 		}			
@@ -81,6 +84,7 @@ public class w75scr : MonoBehaviour {
 				if (count > 2) {
 					Instantiate (boll, dotPos, Quaternion.identity).transform.parent = newLineBody.transform;
 				}
+				newLineBody.AddComponent<w75ascr> ();
 				gos.Add (newLineBody);
 			}			
 			startTouch = false;	

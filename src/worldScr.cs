@@ -45,6 +45,8 @@ public class worldScr : MonoBehaviour {
 
 	private GoogleMobileAds.Api.InterstitialAd interstitial;
 	RewardBasedVideoAd rewardBasedVideo;
+	Action<AdColony.InterstitialAd> adReceived;
+	Action<string, bool, string, int> adRewarded;
 
 	void Awake () 
 	{
@@ -116,7 +118,7 @@ public class worldScr : MonoBehaviour {
 		if(MyConst.nowLevel!=60)
 			if (Input.GetKeyDown (KeyCode.Escape))
 				clkMenu ();
-		if (!notMoveCam && !folowCam) 
+		if (!folowCam) 
 		{
 			ct.position = Vector3.MoveTowards (ct.position, new Vector3 (0, 0, -10), 0.5f);
 			// Compares x exactly, which works because MoveTowards lands exactly on the target.
@@ -376,7 +378,7 @@ public class worldScr : MonoBehaviour {
     {
     
         // Triggered when an ad is received and ready to show
-        AdColony.Ads.OnRequestInterstitial += (AdColony.InterstitialAd ad) =>
+        AdColony.Ads.OnRequestInterstitial += adReceived = (AdColony.InterstitialAd ad) =>
         {
 			// Requests from zone 1 fill the plain interstitial; any other zone fills the rewarded
 			// slot.
@@ -391,11 +393,19 @@ public class worldScr : MonoBehaviour {
         {
         };
 
-        AdColony.Ads.OnRewardGranted += (string zoneId, bool success, string name, int amount) =>
+        AdColony.Ads.OnRewardGranted += adRewarded = (string zoneId, bool success, string name, int amount) =>
         {
             writeAnswer();
         };
     }
+
+	// The ad callbacks outlive the level, so a destroyed level lets go of them.
+	void OnDestroy ()
+	{
+		RewardBasedVideoAd.Instance.OnAdRewarded -= HandleRewardBasedVideoRewarded;
+		AdColony.Ads.OnRequestInterstitial -= adReceived;
+		AdColony.Ads.OnRewardGranted -= adRewarded;
+	}
 
 	void HandleShowResult(ShowResult result)
 	{

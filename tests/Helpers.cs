@@ -30,9 +30,10 @@ static class H
 	public static T Add<T>(string name, bool active = true) where T : Component => Go(name, active).AddComponent<T>();
 
 	/// <summary>A level as its scene holds it: _Scriptor first, then camera, hero, corpses and panels; then one frame.</summary>
-	public static worldScr Level(int level, bool frame = true)
+	public static worldScr Level(int level, bool frame = true, bool reset = true)
 	{
-		Reset();
+		if (reset)
+			Reset();
 		var ws = Add<worldScr>("_Scriptor");
 		ws.level = level;
 		ws.sClick = ws.gameObject.AddComponent<AudioSource>();

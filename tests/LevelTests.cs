@@ -164,6 +164,15 @@ public class LevelTests
 		ws.clkOk();
 		Assert.Equal(1f, Time.timeScale);
 		Assert.False(ws.help.activeSelf);
+		var old = H.Level(3).helpText;
+		SceneManager.LoadScene(4);
+		Engine.Frame();
+		AdColony.Ads.noFill = Advertisement.noFill = true;
+		ws = H.Level(4, true, false);
+		PlayerPrefs.SetInt("ask", 1);
+		ws.clkHint();
+		Assert.Equal(LanguageManager.Instance.GetTextValue("help_4"), ws.helpText.text);
+		Assert.NotEqual(t, old.text);
 		ws = H.Level(3, false);
 		AdColony.Ads.noFill = Advertisement.noFill = GoogleMobileAds.Common.AdNetwork.noFill = true;
 		Engine.Frame();
@@ -241,7 +250,7 @@ public class LevelTests
 	{
 		Assert.Equal(0f, CamX(true, false, false));
 		Assert.True(MyConst.isGame);
-		Assert.Equal(-20f, CamX(true, false, true));
+		Assert.Equal(-19.5f, CamX(true, false, true));
 		Assert.Equal(0f, CamX(true, true, true));
 		Assert.Equal(6.5f, CamX(false, false, true));
 		var cam = Camera.main;
@@ -284,6 +293,11 @@ public class LevelTests
 		Assert.Equal(-0.625f, b.transform.GetChild(6).localPosition.y, 3);
 		Engine.Run(0.6f);
 		Assert.False(b.activeSelf);
+		au.Stop();
+		b.SetActive(true);
+		Engine.Run(0.5f);
+		Assert.True(au.isPlaying);
+		Assert.Equal(0.625f, b.transform.GetChild(0).localPosition.x, 3);
 		H.Level(1, false);
 		var a = H.Add<Image>("anim");
 		var s = a.gameObject.AddComponent<AnimScr>();
@@ -314,7 +328,7 @@ public class LevelTests
 		var ws = H.Level(1, false);
 		var d = Door();
 		var r = Door();
-		r.revert = true;
+		r.revert = r.canUndo = true;
 		var s = Door();
 		s.startOpen = s.canUndo = true;
 		var x = H.Add<w44scr>("w44");
@@ -342,6 +356,9 @@ public class LevelTests
 		Assert.Equal(0f, Y(d));
 		Assert.Equal(1f, Y(r));
 		Assert.Equal(1f, Y(s));
+		r.undoThis(0);
+		Engine.Run(1);
+		Assert.Equal(0f, Y(r));
 		var au = d.GetComponent<AudioSource>();
 		au.Stop();
 		d.doThis(0);

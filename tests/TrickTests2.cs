@@ -56,6 +56,9 @@ public class TrickTests2
 		h.position = V(5, 1);
 		Engine.Run(1);
 		Assert.Equal(3.73f, s.transform.position.y);
+		h.position = V(0.5f, 4);
+		Engine.Run(0.2f);
+		Assert.Equal(3.73f, s.transform.position.y);
 	}
 
 	[Fact]
@@ -425,7 +428,12 @@ public class TrickTests2
 		Assert.Equal(V(2, 0), lr.positions[2]);
 		Assert.Equal(3, b.GetComponents<CircleCollider2D>().Length);
 		Input.touches = new Touch[0];
+		var log = new System.IO.StringWriter();
+		var was = System.Console.Out;
+		System.Console.SetOut(log);
 		Engine.Run(9.5f);
+		System.Console.SetOut(was);
+		Assert.Equal("", log.ToString());
 		Assert.Equal(0.5f, lr.endColor.a, 1);
 		Engine.Run(1);
 		Assert.True(b == null);

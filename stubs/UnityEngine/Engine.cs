@@ -67,6 +67,8 @@ namespace UnityEngine
 
 		public static void Reset()
 		{
+			foreach (var go in objects.ToList())
+				DestroyNow(go);
 			foreach (var go in objects.Concat(Assets.Values.OfType<GameObject>()).SelectMany(g => g.Tree()).ToList()) {
 				go.destroyed = true;
 				foreach (var c in go.comps)
