@@ -36,10 +36,9 @@ public class BoomScr : MonoBehaviour {
 		if (state == 1) {
 			for (int i=0; i<8; i++) {
 				vec = trs[i].localPosition;
-				// 0.017453292 converts degrees to radians, so each child moves 0.025 units per
-				// physics step along its angle.
-				vec.x += spd * Mathf.Cos(trs[i].localEulerAngles.z * 0.017453292f);
-				vec.y += spd * Mathf.Sin(trs[i].localEulerAngles.z * 0.017453292f);
+				// Each child moves 0.025 units per physics step along its angle.
+				vec.x += spd * Mathf.Cos(trs[i].localEulerAngles.z * Mathf.Deg2Rad);
+				vec.y += spd * Mathf.Sin(trs[i].localEulerAngles.z * Mathf.Deg2Rad);
 				trs[i].localPosition = vec;
 			}
 		}

@@ -31,8 +31,7 @@ public class w10scr : MonoBehaviour {
 			// straight down.
 			alp = MyConst.getAngle(vec1, vec2, 0);
 			
-			// 0.017453292 converts degrees to radians.
-			alp *= 0.017453292f;
+			alp *= Mathf.Deg2Rad;
 			spd.x = Mathf.Cos(alp) * speed;
 			spd.y = -Mathf.Sin(alp) * speed;
 			rb.velocity = spd;

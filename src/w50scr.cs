@@ -49,8 +49,7 @@ public class w50scr : MonoBehaviour
 
     void OnMouseUp()
     {
-        // Converts degrees to radians, since 0.017453292 is pi / 180.
-        ang = -MyConst.getAngle(tr.position, mp, 0) * 0.017453292f;
+        ang = -MyConst.getAngle(tr.position, mp, 0) * Mathf.Deg2Rad;
         flag = false;
         // Parks the arrow off screen at (30, 30) instead of hiding it.
         vector.position = new Vector3(30, 30, 0);
