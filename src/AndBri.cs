@@ -65,7 +65,6 @@ public class AndBri : MonoBehaviour
 	public float getAmplitudeEMA ()
 	{
 		// The native call returns a double; it is narrowed to float here.
-		float zn = (float)pluginClass.CallStatic<System.Double> ("getAmplitudeEMA");
-		return zn;
+		return (float)pluginClass.CallStatic<double> ("getAmplitudeEMA");
 	}
 }

@@ -64,7 +64,7 @@ public class pauseScr : MonoBehaviour
 	public void clkMenu ()
 	{
 		GameObject.Find ("_Scriptor").GetComponent<worldScr> ().playSound ();
-		GameObject tmp = (GameObject)Instantiate (waitplz);
+		GameObject tmp = Instantiate (waitplz);
 		tmp.transform.parent = canv.transform;
 		tmp.GetComponent<RectTransform> ().localPosition = new Vector3 (0, 0, 0);
 		// timeScale outlives the scene, so it is reset before loading scene 1.

@@ -15,8 +15,7 @@ public class w31scr : MonoBehaviour {
 		// While grounded, a switchState result of 0 clears the force; any other result pushes up
 		// with 40.
 		if (ps.isGrounded) {
-			int a = ps.switchState();
-			if (a == 0 ) {
+			if (ps.switchState() == 0) {
 				cf.force = new Vector2(0f, 0f);
 			} else {
 				cf.force = new Vector2(0f, 40f);

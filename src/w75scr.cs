@@ -141,7 +141,7 @@ public class w75scr : MonoBehaviour {
 				dx = lastPos.x - dotPos.x;
 				// Number of colliders to spread over this segment, e.g. a 1.0 move with
 				// minLineLength 0.3 gives 3, placed at 0, 1/3 and 2/3 of the way from lastPos.
-				int ttt = (int)(dist / (minLineLength ));
+				int ttt = (int)(dist / minLineLength);
 
 				if (ttt >= 2) {
 					for (int i = 0; i < ttt; i++) {

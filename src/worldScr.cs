@@ -50,7 +50,6 @@ public class worldScr : MonoBehaviour {
 
 	void Awake () 
 	{
-		instance = null;
 		instance = this;
 		Time.timeScale = 1;
 		if(MusicScr.instance!=null)
