@@ -2,15 +2,15 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 
 /// <summary>
-/// Pages are 1920 wide. st runs from 0 to -4 (five pages), and the page strip rests at x = st *
+/// Pages are 1920 wide. page runs from 0 to -4 (five pages), and the page strip rests at x = page *
 /// 1920.
 /// </summary>
 public class levelSlide : MonoBehaviour {
 
-	float w2 = 1920/ 2;
-	float w4 = 1920;
+	float halfPage = 1920/ 2;
+	float pageWidth = 1920;
 
-	float xx;
+	float pressX;
 	Vector3 mv;
 
 
@@ -24,8 +24,8 @@ public class levelSlide : MonoBehaviour {
 
 	public GameObject bleft,bright;
 
-	float st;
-	int got;
+	float page;
+	int slide;
 	float speed=600*5;
 	float dx=100;
 
@@ -50,11 +50,11 @@ public class levelSlide : MonoBehaviour {
 	void Update () {
 		// At the first page the left arrow is hidden, and at the last page the right arrow is
 		// hidden.
-		if (st == 0) {
+		if (page == 0) {
 			if (bleft.activeSelf) {
 				bleft.SetActive (false);
 			}
-		} else if (st == -4) {
+		} else if (page == -4) {
 			if (bright.activeSelf) {
 				bright.SetActive (false);
 			}
@@ -68,12 +68,12 @@ public class levelSlide : MonoBehaviour {
 		}
 
 
-		// While block is set, a slide is running and input is ignored. got 0 snaps back to the
+		// While block is set, a slide is running and input is ignored. slide 0 snaps back to the
 		// current page, 1 moves to the next page, and 2 moves to the previous one.
 		if (block) {
 
-			if (got == 0) {
-				if (vec.x < st * w4) {
+			if (slide == 0) {
+				if (vec.x < page * pageWidth) {
 					flag = true;
 					vec.x += speed * Time.deltaTime;
 				} else {
@@ -81,12 +81,12 @@ public class levelSlide : MonoBehaviour {
 					vec.x -= speed * Time.deltaTime;
 				}
 				if (flag) {
-					if (vec.x > st * w4) {
-						vec.x = st * w4;
+					if (vec.x > page * pageWidth) {
+						vec.x = page * pageWidth;
 						block = false;
 					}
-				} else if (vec.x < st * w4) {
-					vec.x = st * w4;
+				} else if (vec.x < page * pageWidth) {
+					vec.x = page * pageWidth;
 					block = false;
 				}
 				rt.localPosition = vec;
@@ -98,11 +98,11 @@ public class levelSlide : MonoBehaviour {
 				rt2.localPosition = ivec;
 			}
 			//центр -> лево
-			if (got == 1) {
+			if (slide == 1) {
 				vec.x -= speed * Time.deltaTime;
 				ivec.x -=  (speed / 2f) * Time.deltaTime;
-				if (vec.x < st * w4) {
-					vec.x = st * w4;
+				if (vec.x < page * pageWidth) {
+					vec.x = page * pageWidth;
 					block = false;
 				}
 				rt.localPosition = vec;
@@ -112,11 +112,11 @@ public class levelSlide : MonoBehaviour {
 				rt2.localPosition = ivec;
 			}
 			//центр -> право
-			if (got == 2) {
+			if (slide == 2) {
 				vec.x += speed * Time.deltaTime;
 				ivec.x += (speed/2f) * Time.deltaTime;
-				if (vec.x > st * w4) {
-					vec.x = st * w4;
+				if (vec.x > page * pageWidth) {
+					vec.x = page * pageWidth;
 					block = false;
 				}
 				rt.localPosition = vec;
@@ -136,18 +136,18 @@ public class levelSlide : MonoBehaviour {
 		mv = Input.mousePosition;
 
 		if (Input.GetMouseButtonDown (0)) {
-			xx = mv.x;
+			pressX = mv.x;
 		}
 
 		if (Input.GetMouseButton (0)) {
 			// Moves under 40 px from the press point leave the pages still.
-			if(Mathf.Abs(xx-mv.x)<40)
+			if(Mathf.Abs(pressX-mv.x)<40)
 				return;
-			vec.x = st*w2*2 - (xx - mv.x);
+			vec.x = page*halfPage*2 - (pressX - mv.x);
 			// A drag cannot go past the first or the last page.
-			if (st == 0 && vec.x > 0)
+			if (page == 0 && vec.x > 0)
 				return;
-			if (st == -4 && xx>mv.x )
+			if (page == -4 && pressX>mv.x )
 				return;
 			rt.localPosition = vec;
 
@@ -158,24 +158,24 @@ public class levelSlide : MonoBehaviour {
 		if (Input.GetMouseButtonUp (0)) {
 
 			// Releasing after more than 300 px changes page. A shorter drag snaps back.
-			if (xx - mv.x > dx*3) {
-				if (st ==-4)
+			if (pressX - mv.x > dx*3) {
+				if (page ==-4)
 					return;
-				got = 1;
-				st--;
-			} else if (xx - mv.x < -dx*3) {
-				if (st == 0)
+				slide = 1;
+				page--;
+			} else if (pressX - mv.x < -dx*3) {
+				if (page == 0)
 					return;
-				got = 2;
-				st++;
+				slide = 2;
+				page++;
 			} else {
-				if (st == 0 && xx<mv.x )
+				if (page == 0 && pressX<mv.x )
 					return;
-				if (st == -4 && xx>mv.x )
+				if (page == -4 && pressX>mv.x )
 					return;
-				if(Mathf.Abs(xx-mv.x)<40)
+				if(Mathf.Abs(pressX-mv.x)<40)
 					return;
-				got = 0;
+				slide = 0;
 				vec = rt.localPosition;
 
 				ivec = vec;
@@ -192,13 +192,13 @@ public class levelSlide : MonoBehaviour {
 	/// </summary>
 	public void clkLeft(){
 		block = true;
-		got = 2;
-		st++;
+		slide = 2;
+		page++;
 	}
 
 	public void clkRight(){
 		block = true;
-		got = 1;
-		st--;
+		slide = 1;
+		page--;
 	}
 }
