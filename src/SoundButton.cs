@@ -6,32 +6,32 @@ public class SoundButton : MonoBehaviour
 	public Sprite On, Off;
 	public bool isSound;
 	/// <summary>
-	/// l mirrors the sprite, 1 On and 0 Off; starting at 1, OnEnable swaps only when the setting
+	/// shown mirrors the sprite, 1 On and 0 Off; starting at 1, OnEnable swaps only when the setting
 	/// differs.
 	/// </summary>
-	int l = 1;
+	int shown = 1;
 	public AudioSource sClick;
 	void OnEnable ()
 	{
 		if (isSound) {
-			if (MyConst.sound && l != 1) {
+			if (MyConst.sound && shown != 1) {
 				GetComponent<Image> ().sprite = On;
-				l = 1;
+				shown = 1;
 			}
 			//so we dont need a touch to update img
-			if (!MyConst.sound && l != 0) {
+			if (!MyConst.sound && shown != 0) {
 				GetComponent<Image> ().sprite = Off;
-				l = 0;
+				shown = 0;
 			}
 		} else {
-			if (MyConst.music && l != 1) {
+			if (MyConst.music && shown != 1) {
 				GetComponent<Image> ().sprite = On;
-				l = 1;
+				shown = 1;
 			}
 			//so we dont need a touch to update img
-			if (!MyConst.music && l != 0) {
+			if (!MyConst.music && shown != 0) {
 				GetComponent<Image> ().sprite = Off;
-				l = 0;
+				shown = 0;
 			}
 		}
 		
@@ -48,10 +48,10 @@ public class SoundButton : MonoBehaviour
 
 	public void click ()
 	{
-		if (l == 1) {
+		if (shown == 1) {
 			// The click plays only when switching off, so turning a setting on is silent.
 			sClick.Play ();
-			l = 0;
+			shown = 0;
 			if (isSound) {
 				MyConst.sound = false;
 				// Stored as 0 or 1 under "sound" or "music".
@@ -64,7 +64,7 @@ public class SoundButton : MonoBehaviour
 
 			GetComponent<Image> ().sprite = Off;
 		} else {
-			l = 1;
+			shown = 1;
 			GetComponent<Image> ().sprite = On;
 			if (isSound) {
 				MyConst.sound = true;

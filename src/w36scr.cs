@@ -3,10 +3,10 @@ using System.Collections.Generic;
 
 public class w36scr : MonoBehaviour {
 	private Transform tr;
-	private bool q;
+	private bool xTilted;
 	private bool w;
-	private bool e;
-	private bool r = false;
+	private bool zTilted;
+	private bool step = false;
 	private Vector3 v;
 	private int i = 0;
 
@@ -24,33 +24,33 @@ public class w36scr : MonoBehaviour {
 	void FixedUpdate () {
 		v = Input.acceleration;
 		// Each axis counts one step per swing: past 0.6 one way, then past -0.6 the other way.
-		if (q) {
+		if (xTilted) {
 			if (v.x < -0.6f) {
-				r = true;
-				q = false;
+				step = true;
+				xTilted = false;
 			}
 		} else {
 			if (v.x > 0.6f) {
-				q = true;
-				r = true;
+				xTilted = true;
+				step = true;
 			}
 		}
-		if (e) {
+		if (zTilted) {
 			if (v.z < -0.6f) {
-				r = true;
-				e = false;
+				step = true;
+				zTilted = false;
 			}
 		} else {
 			if (v.z > 0.6f) {
-				e = true;
-				r = true;
+				zTilted = true;
+				step = true;
 			}
 		}
 
 		// Each step jumps to the next tropa point; tropa needs 18 entries, and after index 17 the
 		// level advances.
-		if (r) {
-			r = false;
+		if (step) {
+			step = false;
 			tr.position = tropa[i];
 			i++;
 			if (i > 17) {

@@ -2,13 +2,13 @@ using UnityEngine;
 
 public class w39scr : MonoBehaviour {
 	public Transform door;
-	private float a;
+	private float offset;
 	private bool flag = false;
 	private float timer;
 
 	private float maxV = 1f;
 	private float nowV = 1f;
-	private float b = 1f;
+	private float sign = 1f;
 	
 	void Start () {
 		maxV = AndBri.instance.maxVolumeValue ();
@@ -16,13 +16,13 @@ public class w39scr : MonoBehaviour {
 		// Above half volume the door height equals the volume fraction, otherwise one minus it;
 		// with max 15, both 12 and 3 give 0.8.
 		if ((nowV / maxV) > 0.5f) {
-			a = 0f;
-			b = 1f;
+			offset = 0f;
+			sign = 1f;
 		} else {
-			a = 1f;
-			b = -1f;
+			offset = 1f;
+			sign = -1f;
 		}
-		door.localScale = new Vector3 (1f, a + b * nowV / maxV, 1f);
+		door.localScale = new Vector3 (1f, offset + sign * nowV / maxV, 1f);
 	}
 	
 	void Update () {
@@ -34,7 +34,7 @@ public class w39scr : MonoBehaviour {
 			
 			Debug.unityLogger.Log ("mylog", "nowV " + nowV.ToString () + " |||| maxV " + maxV.ToString ());
 			
-			door.localScale = new Vector3 (1f, a + b * nowV / maxV, 1f);
+			door.localScale = new Vector3 (1f, offset + sign * nowV / maxV, 1f);
 		}
 	}
 }

@@ -28,15 +28,15 @@ public class w52scr : MonoBehaviour
             np = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             // Ignores the pointer while it is left of x = 6 in world units.
             if (np.x < 6) return;
-            float ff = np.y - sp.y;
+            float scale = np.y - sp.y;
             // Each 2.5 units dragged downward removes the full height; for example a 1.25 unit
             // drag gives 0.5.
-            ff /= 2.5f;
-            ff = 1 + ff;
+            scale /= 2.5f;
+            scale = 1 + scale;
             // Scale is clamped to [0, 1], so dragging upward never stretches it.
-            if (ff < 0) ff = 0;
-            if (ff > 1) ff = 1;
-            tr.localScale = new Vector3(1, ff, 1);
+            if (scale < 0) scale = 0;
+            if (scale > 1) scale = 1;
+            tr.localScale = new Vector3(1, scale, 1);
         }
     }
 

@@ -8,7 +8,7 @@ public class w57scr : MonoBehaviour
 {
     public Transform tr;
     public List<Vector3> tropa = new List<Vector3>();
-    int x;
+    int nextTap;
     int i;
 
     void Awake()
@@ -18,10 +18,10 @@ public class w57scr : MonoBehaviour
 
     public void clkL()
     {
-        // x tracks the next expected tap: 0 for left, 1 for right, 2 for up.
-        if (x == 0)
+        // nextTap tracks the next expected tap: 0 for left, 1 for right, 2 for up.
+        if (nextTap == 0)
         {
-            x = 1;
+            nextTap = 1;
             tr.position = tropa[i];
             i++;
             // After the twelfth step it calls goNext and starts over, so tropa needs at least 12
@@ -32,9 +32,9 @@ public class w57scr : MonoBehaviour
 
     public void clkR()
     {
-        if (x == 1)
+        if (nextTap == 1)
         {
-            x = 2;
+            nextTap = 2;
             tr.position = tropa[i];
             i++;
             if (i > 11) { worldScr.instance.goNext(); i = 0; }
@@ -43,9 +43,9 @@ public class w57scr : MonoBehaviour
 
     public void clkU()
     {
-        if (x == 2)
+        if (nextTap == 2)
         {
-            x = 0;
+            nextTap = 0;
             tr.position = tropa[i];
             i++;
             if (i > 11) { worldScr.instance.goNext(); i = 0; }

@@ -9,22 +9,22 @@ public class w63scr : MonoBehaviour
     Vector3 vec;
     public float dx = 1f;
     float timer;
-    bool b = true;
+    bool waiting = true;
 
     void Start()
     {
         tr = transform;
-        Invoke("bb", 1f);
+        Invoke("startShaking", 1f);
     }
 
-    void bb()
+    void startShaking()
     {
-        b = false;
+        waiting = false;
     }
 
     void Update()
     {
-        if (b) return;
+        if (waiting) return;
         timer += Time.deltaTime;
         if (timer > 0.05f)
         {

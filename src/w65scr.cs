@@ -24,7 +24,7 @@ public class w65scr : MonoBehaviour
     int xxx;
     public Collider2D hero;
     public Collider2D corpse;
-    bool flag1, flag2, ff;
+    bool bothTouched, held, clicked;
     public bool makeUndo;
     public int timesForOpen = 1;
 
@@ -49,28 +49,28 @@ public class w65scr : MonoBehaviour
     private void Update()
     {
         if (blocked) return;
-        // flag1 stays set once both bodies have touched together, even after they leave.
-        if (bc.IsTouching(hero) && bc.IsTouching(corpse)) flag1 = true;
-        if (flag1 && flag2)
+        // bothTouched stays set once both bodies have touched together, even after they leave.
+        if (bc.IsTouching(hero) && bc.IsTouching(corpse)) bothTouched = true;
+        if (bothTouched && held)
         {
-            // ff makes click fire at most once per object lifetime.
-            if (ff) return;
-            ff = true;
+            // clicked makes click fire at most once per object lifetime.
+            if (clicked) return;
+            clicked = true;
             click();
         }
     }
 
 
     /// <summary>
-    /// flag2 is true only while the pointer is held down on this collider.
+    /// held is true only while the pointer is held down on this collider.
     /// </summary>
     public void OnMouseDown()
     {
-        flag2 = true;
+        held = true;
     }
     public void OnMouseUp()
     {
-        flag2 = false;
+        held = false;
     }
 
     /// <summary>

@@ -141,12 +141,12 @@ public class w75scr : MonoBehaviour {
 				dx = lastPos.x - dotPos.x;
 				// Number of colliders to spread over this segment, e.g. a 1.0 move with
 				// minLineLength 0.3 gives 3, placed at 0, 1/3 and 2/3 of the way from lastPos.
-				int ttt = (int)(dist / minLineLength);
+				int colliderCount = (int)(dist / minLineLength);
 
-				if (ttt >= 2) {
-					for (int i = 0; i < ttt; i++) {
+				if (colliderCount >= 2) {
+					for (int i = 0; i < colliderCount; i++) {
 						newLineBody.AddComponent<CircleCollider2D> ().radius = 0.2f;
-						newLineBody.GetComponents<CircleCollider2D> () [(newLineBody.GetComponents<CircleCollider2D> ().Length - 1)].offset = new Vector2 (lastPos.x - dx * i / ttt, lastPos.y - dy * i / ttt);
+						newLineBody.GetComponents<CircleCollider2D> () [(newLineBody.GetComponents<CircleCollider2D> ().Length - 1)].offset = new Vector2 (lastPos.x - dx * i / colliderCount, lastPos.y - dy * i / colliderCount);
 					}					
 				} else {
 					// For short segments a single collider is placed at the new point.
