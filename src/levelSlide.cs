@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 
 /// <summary>
-/// Pages are 1920 wide. page runs from 0 to -4 (five pages), and the page strip rests at x = page *
-/// 1920.
+/// Pages are 1920 wide. page runs from 0 to -4 (five pages), and the page strip rests at x =
+/// page * 1920.
 /// </summary>
 public class levelSlide : MonoBehaviour {
 
